@@ -10,7 +10,7 @@ namespace Example
 {
     public static class Program
     {
-        const string Usage = "usage: dotnet run --project example -- [--seed N] [--seconds S] [--log] <Scene> [tap:T:X,Y | hold:T1-T2:X,Y | click:T:Class.method]...";
+        const string Usage = "usage: dotnet run --project example -- [--seed N] [--seconds S] [--log] <Scene> [tap:T:X,Y | hold:T1-T2:X,Y[>X2,Y2] | click:T:Class.method]...";
 
         public static int Main(string[] args)
         {
@@ -74,10 +74,8 @@ namespace Example
                 Engine.Click(Number(parts[1]), parts[2]);
                 return;
             }
-            string[] xy = parts[2].Split(',');
-            if (xy.Length != 2)
-                throw new FormatException("bad point: " + a);
-            Vector2 at = new Vector2(Number(xy[0]), Number(xy[1]));
+            string[] points = parts[2].Split('>');
+            Vector2 at = Point(points[0]), to = points.Length > 1 ? Point(points[1]) : at;
             if (parts[0] == "tap")
                 Engine.Touch(Number(parts[1]), -1, at);
             else if (parts[0] == "hold")
@@ -85,10 +83,18 @@ namespace Example
                 string[] span = parts[1].Split('-');
                 if (span.Length != 2)
                     throw new FormatException("bad time span: " + a);
-                Engine.Touch(Number(span[0]), Number(span[1]), at);
+                Engine.Touch(Number(span[0]), Number(span[1]), at, to);
             }
             else
                 throw new FormatException("unknown input: " + a);
+        }
+
+        static Vector2 Point(string s)
+        {
+            string[] xy = s.Split(',');
+            if (xy.Length != 2)
+                throw new FormatException("bad point: " + s);
+            return new Vector2(Number(xy[0]), Number(xy[1]));
         }
 
         static float Number(string s)

@@ -83,7 +83,7 @@ namespace UnityEngine
         internal static List<string> drawn = new List<string>();
 
         class Routine { public MonoBehaviour owner; public IEnumerator body; public float until; }
-        class Contact { public float start, end; public Vector2 at; public int finger = -1; public bool done; }
+        class Contact { public float start, end; public Vector2 at, to; public int finger = -1; public bool done; }
 
         /// <summary>Starts a new run: no objects, no scenes, time at zero, the game's statics as at launch.</summary>
         public static void Reset(params Assembly[] game)
@@ -113,7 +113,9 @@ namespace UnityEngine
         public static void Seed(int seed) { Random.generator = new System.Random(seed); }
 
         /// <summary>A touch at a point (pixels from the bottom left), from start until end seconds; a tap when end is below start.</summary>
-        public static void Touch(float start, float end, Vector2 at) { contacts.Add(new Contact { start = start, end = end, at = at }); }
+        public static void Touch(float start, float end, Vector2 at) { Touch(start, end, at, at); }
+        /// <summary>A touch that slides from one point to another while it is held.</summary>
+        public static void Touch(float start, float end, Vector2 at, Vector2 to) { contacts.Add(new Contact { start = start, end = end, at = at, to = to }); }
         /// <summary>Presses at a time the UI button wired to "Class.method".</summary>
         public static void Click(float time, string target) { clicks.Add(new KeyValuePair<float, string>(time, target)); }
 
@@ -214,7 +216,8 @@ namespace UnityEngine
             Input.touches.Clear();
             foreach (Contact c in contacts.Where(c => !c.done && c.start <= Clock + 1e-4f))
             {
-                Touch touch = new Touch { position = c.at, tapCount = 1, phase = TouchPhase.Stationary };
+                float along = c.end > c.start ? Mathf.Clamp((Clock - c.start) / (c.end - c.start), 0, 1) : 0;
+                Touch touch = new Touch { position = c.at + (c.to - c.at) * along, tapCount = 1, phase = c.at == c.to ? TouchPhase.Stationary : TouchPhase.Moved };
                 if (c.finger < 0)
                 {
                     int finger = 0;
