@@ -54,7 +54,7 @@ public class MenuTests
         Engine.Touch(2.1f, 2.3f, new Vector2(60, 100));
         Engine.Run(0.5f);
         Assert.Equal(1f, Run.Object("selector").transform.localPosition.x);
-        Assert.False(left.Has("load"));
+        Assert.False(left.Has("load Map"));
     }
 
     [Fact]

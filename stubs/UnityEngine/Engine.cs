@@ -81,6 +81,7 @@ namespace UnityEngine
         static HashSet<string> overlapping = new HashSet<string>();
         static Dictionary<string, MethodInfo> messages = new Dictionary<string, MethodInfo>();
         internal static List<string> drawn = new List<string>();
+        static Dictionary<FieldInfo, object> launchValues = new Dictionary<FieldInfo, object>();
 
         class Routine { public MonoBehaviour owner; public IEnumerator body; public float until; }
         class Contact { public float start, end; public Vector2 at, to; public int finger = -1; public bool done; }
@@ -99,13 +100,14 @@ namespace UnityEngine
             AdBuddizBinding.publisherKey = null;
             foreach (Assembly assembly in game)
                 foreach (Type type in assembly.GetTypes().Where(t => !t.IsDefined(typeof(CompilerGeneratedAttribute)) && !t.IsGenericTypeDefinition))
-                {
                     foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                        if (!field.IsLiteral && !field.IsInitOnly)
-                            field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
-                    if (type.TypeInitializer != null)
-                        type.TypeInitializer.Invoke(null, null);
-                }
+                    {
+                        if (field.IsLiteral || field.IsInitOnly)
+                            continue;
+                        if (!launchValues.ContainsKey(field))
+                            launchValues[field] = field.GetValue(null);
+                        field.SetValue(null, launchValues[field]);
+                    }
         }
 
         public static void AddScene(string name, Action build) { scenes[name] = build; }
@@ -185,7 +187,7 @@ namespace UnityEngine
                 GUIPass(EventType.MouseUp);
             foreach (string text in drawn.Distinct())
                 if (!Shown.Contains(text))
-                    Emit("text", text);
+                    Output(Clock.ToString("F2").PadLeft(7) + " text " + text);
             Shown = drawn.Distinct().ToList();
             foreach (var d in destroys.Where(d => d.Value <= Time.time + 1e-4f).ToList())
             {
@@ -349,7 +351,13 @@ namespace UnityEngine
         {
             if (kind == "log" && !ShowLog)
                 return;
-            Output(Clock.ToString("F2").PadLeft(7) + " " + kind + " " + Regex.Replace(text, "</?(color|size|b|i)(=[^>]*)?>", "").Replace("\n", " / "));
+            Output(Clock.ToString("F2").PadLeft(7) + " " + kind + " " + Plain(text));
+        }
+
+        /// <summary>A text as a player reads it: rich text tags dropped, lines joined.</summary>
+        internal static string Plain(string text)
+        {
+            return Regex.Replace(text, "</?(color|size|b|i)(=[^>]*)?>", "").Replace("\n", " / ");
         }
 
         internal static void ScheduleDestroy(Object obj, float when) { destroys.Add(new KeyValuePair<Object, float>(obj, when)); }
@@ -358,18 +366,14 @@ namespace UnityEngine
         {
             if (obj.destroyed)
                 return;
-            GameObject go = obj as GameObject;
+            Component component = obj as Component;
+            GameObject go = component is Transform ? component.owner : obj as GameObject;
             if (go == null)
             {
-                Component c = (Component)obj;
-                if (c is Transform)
-                    go = c.owner;
-                else
-                {
-                    c.destroyed = true;
-                    c.owner.components.Remove(c);
-                    return;
-                }
+                obj.destroyed = true;
+                if (component != null)
+                    component.owner.components.Remove(component);
+                return;
             }
             foreach (Transform child in go.transform.children.ToList())
                 DestroyNow(child.owner);

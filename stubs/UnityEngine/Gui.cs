@@ -28,7 +28,7 @@ namespace UnityEngine
         public static void Label(Rect position, string text)
         {
             if (Event.current.type == EventType.Repaint)
-                Engine.drawn.Add(text);
+                Engine.drawn.Add(Engine.Plain(text));
         }
 
         /// <summary>True in the pass where a touch ends inside the rect (y counted from the top).</summary>
