@@ -75,8 +75,10 @@ namespace Example
             AnimateLogo logo = Make("AnimateLogo", 0, 0).AddComponent<AnimateLogo>();
             logo.@object = Make("Logo", 0, 1);
             logo.@object.AddComponent<Canvas>();
+            logo.@object.AddComponent<Text>().text = "[logo]";
             logo.object2 = Make("Logo2", 0, -1);
             logo.object2.AddComponent<Canvas>();
+            logo.object2.AddComponent<Text>().text = "[logo 2]";
         }
 
         static void BuildMainMenu()

@@ -66,7 +66,7 @@ namespace UnityEngine
         public static string ResourcesPath = System.IO.Path.Combine(AppContext.BaseDirectory, "Resources");
         /// <summary>Unscaled seconds since the run started.</summary>
         public static float Clock { get; private set; }
-        /// <summary>The texts drawn by GUI calls in the last frame.</summary>
+        /// <summary>The texts drawn by GUI calls and UI Texts in the last frame.</summary>
         public static List<string> Shown = new List<string>();
 
         internal static string pendingLevel;
@@ -185,6 +185,9 @@ namespace UnityEngine
             GUIPass(EventType.Repaint);
             if (Input.touches.Any(t => t.phase == TouchPhase.Ended))
                 GUIPass(EventType.MouseUp);
+            foreach (UI.Text label in Live().Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<UI.Text>()).ToList())
+                if (label.enabled && label.text != "")
+                    drawn.Add(Plain(label.text));
             foreach (string text in drawn.Distinct())
                 if (!Shown.Contains(text))
                     Output(Clock.ToString("F2").PadLeft(7) + " text " + text);

@@ -116,19 +116,10 @@ namespace UnityEngine
 
 namespace UnityEngine.UI
 {
+    /// <summary>Shown, like a GUI label, while its object is active.</summary>
     public class Text : Behaviour
     {
-        string value = "";
-        public string text
-        {
-            get { return value; }
-            set
-            {
-                if (value != this.value)
-                    Engine.Emit("text", value);
-                this.value = value;
-            }
-        }
+        public string text = "";
     }
 
     /// <summary>Host side: a UI button wired to a method of a script, pressed by the host's clicks.</summary>
