@@ -80,6 +80,7 @@ namespace UnityEngine
         static List<KeyValuePair<float, string>> clicks = new List<KeyValuePair<float, string>>();
         static HashSet<string> overlapping = new HashSet<string>();
         static Dictionary<string, MethodInfo> messages = new Dictionary<string, MethodInfo>();
+        static Dictionary<FieldInfo, object> launch = new Dictionary<FieldInfo, object>();
         internal static List<string> drawn = new List<string>();
 
         class Routine { public MonoBehaviour owner; public IEnumerator body; public float until; }
@@ -100,11 +101,10 @@ namespace UnityEngine
             foreach (Assembly assembly in game)
                 foreach (Type type in assembly.GetTypes().Where(t => !t.IsDefined(typeof(CompilerGeneratedAttribute)) && !t.IsGenericTypeDefinition))
                 {
+                    // The first read runs the type's static initializer; its values are restored on every reset.
                     foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                         if (!field.IsLiteral && !field.IsInitOnly)
-                            field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
-                    if (type.TypeInitializer != null)
-                        type.TypeInitializer.Invoke(null, null);
+                            field.SetValue(null, launch.ContainsKey(field) ? launch[field] : launch[field] = field.GetValue(null));
                 }
         }
 
@@ -359,6 +359,11 @@ namespace UnityEngine
             if (obj.destroyed)
                 return;
             GameObject go = obj as GameObject;
+            if (go == null && !(obj is Component))
+            {
+                obj.destroyed = true;
+                return;
+            }
             if (go == null)
             {
                 Component c = (Component)obj;
