@@ -224,7 +224,18 @@ namespace UnityEngine
 
     public class Renderer : Component
     {
-        public bool enabled = true;
+        bool drawn = true;
+        /// <summary>Whether the object is drawn; a change is printed, as a sign that shows or hides is seen.</summary>
+        public bool enabled
+        {
+            get { return drawn; }
+            set
+            {
+                if (value != drawn)
+                    Engine.Emit(value ? "shown" : "hidden", name);
+                drawn = value;
+            }
+        }
     }
 
     public class SpriteRenderer : Renderer
