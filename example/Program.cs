@@ -60,7 +60,8 @@ namespace Example
                 SpriteRenderer sprite = g.GetComponent<SpriteRenderer>();
                 Vector3 p = g.transform.position;
                 output("object " + g.name + " (" + p.x.ToString("F2", CultureInfo.InvariantCulture) + ", " + p.y.ToString("F2", CultureInfo.InvariantCulture) + ")"
-                    + (sprite != null && sprite.sprite != null ? " sprite " + sprite.sprite.name : ""));
+                    + (sprite != null && sprite.sprite != null ? " sprite " + sprite.sprite.name : "")
+                    + (g.transform.localScale.x != 1 ? " width " + g.transform.localScale.x.ToString("F2", CultureInfo.InvariantCulture) : ""));
             }
         }
 
