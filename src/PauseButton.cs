@@ -13,17 +13,17 @@ public class PauseButton : MonoBehaviour
         // This is a 50 px square button, 5 px from the right edge and 60 px from the top.
         if (GUI.Button(new Rect(Screen.width - 55, 60, 50, 50), "Pause"))
         {
-            // When pause is true the game runs at normal speed; when false it runs at 0.05 time
-            // scale.
+            // When pause is true the game runs at 0.05 time scale; when false it runs at normal
+            // speed.
             if (pause == false)
             {
                 pause = true;
-                Time.timeScale = 1;
+                Time.timeScale = 0.05f;
             }
             else if (pause == auxPause)
             {
                 pause = false;
-                Time.timeScale = 0.05f;
+                Time.timeScale = 1;
             }
 
         }
