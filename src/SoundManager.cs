@@ -240,6 +240,7 @@ public class SoundManager : MonoBehaviour {
                 Debug.Log("mapaaa");
                 audio2.Stop();
                 audio2.clip = myClips[6] as AudioClip;
+                audio2.Play();
                 break;
             case "Fight4":
                 Debug.Log("mapaaa");
