@@ -416,8 +416,8 @@ public class Joystick : MonoBehaviour
 					   if (touch.tapCount > tapCount)
 						tapCount = touch.tapCount;
 
-					// In Fight the stick is read only until initialPosition is set; the touchpad
-					// sets it on the first frame it writes moveHorizontal.
+					// In Fight the stick is read only while initialPosition is not set; the touchpad
+					// writes moveHorizontal on every frame the finger is down.
 					if(Application.loadedLevelName == "Fight"){
 						if(!initialPosition){
 							if (touchPad)
@@ -432,7 +432,6 @@ public class Joystick : MonoBehaviour
 								// Expects the grandparent to have a child named characterSelected
 								// that holds a PlayerFightMovement.
 								this.gameObject.transform.parent.transform.parent.transform.Find("characterSelected").GetComponent<PlayerFightMovement>().moveHorizontal = this.position.x;
-								initialPosition = true;
 
 							}else{
 								
