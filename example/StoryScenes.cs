@@ -150,11 +150,9 @@ namespace Example
         }
 
         /// <summary>A clip of sprite frames name_0..name_(count-1), chosen while param has value.</summary>
-        static AnimatorState State(string name, int count, string param = null, int value = 0, bool loop = false, bool through = false, string facing = null)
+        static AnimatorState State(string name, int count, string param = null, int value = 0, bool loop = false, bool through = false)
         {
-            AnimatorState state = new AnimatorState { name = name, loop = loop, playThrough = through, facing = facing, frames = new string[count] };
-            for (int i = 0; i < count; i++)
-                state.frames[i] = name + "_" + i;
+            AnimatorState state = new AnimatorState { name = name, loop = loop, playThrough = through, frames = Frames(name, 0, count - 1) };
             if (param != null)
                 state.when[param] = value;
             return state;
