@@ -87,7 +87,7 @@
       /// </summary>
       public virtual void OnGUI()
       {
-          if (!activate || string.IsNullOrEmpty(advice))
+          if (!activate)
               return;
           GUI.skin = guiskin;
           // The markers x, y, z, w and q end a line to say where it leads; they are not shown.
