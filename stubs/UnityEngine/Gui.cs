@@ -57,9 +57,8 @@ namespace UnityEngine
 
     public class Texture2D : Texture
     {
-        public int width, height;
         public FilterMode filterMode;
-        public Texture2D(int width, int height) { this.width = width; this.height = height; }
+        public Texture2D(int width, int height) { }
         public void ReadPixels(Rect source, int destX, int destY) { }
         public void Apply() { }
     }
