@@ -111,7 +111,6 @@ namespace UnityEngine
         }
 
         public static void AddScene(string name, Action build) { scenes[name] = build; }
-        public static void SetScreen(int width, int height) { Screen.width = width; Screen.height = height; }
         public static void Seed(int seed) { Random.generator = new System.Random(seed); }
 
         /// <summary>A touch at a point (pixels from the bottom left), from start until end seconds; a tap when end is below start.</summary>
@@ -190,7 +189,7 @@ namespace UnityEngine
                     drawn.Add(Plain(label.text));
             foreach (string text in drawn.Distinct())
                 if (!Shown.Contains(text))
-                    Output(Clock.ToString("F2").PadLeft(7) + " text " + text);
+                    Emit("text", text);
             Shown = drawn.Distinct().ToList();
             foreach (var d in destroys.Where(d => d.Value <= Time.time + 1e-4f).ToList())
             {
