@@ -130,7 +130,8 @@ namespace Example
             g.AddComponent<elephantMovement>().velocity = 0.02f;
         }
 
-        /// <summary>Every Direction that PlayerMovement sets, to the clip whose frames it and infoLibrary check.</summary>
+        /// <summary>Every Direction that PlayerMovement sets, to the clip whose frames it and infoLibrary check. PlayerMovement
+        /// keeps its punch going itself until a hit (8) or the combo's attack (9) takes over, so the punch does not play through.</summary>
         static List<AnimatorState> PlayerClips()
         {
             const string d = "Direction";
@@ -138,7 +139,7 @@ namespace Example
                 Clip(d, 0, "Right", "standRight", 0, 11), Clip(d, 3, "Left", "standLeft", 0, 9),
                 Clip(d, 1, "Right", "walkRight", 0, 7), Clip(d, 2, "Left", "walkLeft", 0, 7) }
                 .Concat(Both(d, 4, "jump", 0, 13)).Concat(Turn(d, 20, "jump", 0, 13))
-                .Concat(Both(d, 5, "punch", 0, 7)).Concat(Both(d, 6, "guard", 0, 3)).Concat(Both(d, 7, "guard", 4, 7))
+                .Concat(Both(d, 5, "punch", 0, 7, through: false)).Concat(Both(d, 6, "guard", 0, 3)).Concat(Both(d, 7, "guard", 4, 7))
                 .Concat(Both(d, 8, "damage", 0, 7)).Concat(Turn(d, 12, "damage", 0, 7))
                 .Concat(Both(d, 9, "attack", 0, 9)).Concat(Both(d, 10, "shot", 0, 9)).Concat(Both(d, 200, "ko", 0, 5)).ToList();
         }
@@ -146,23 +147,31 @@ namespace Example
         /// <summary>Every Status that CpuMovement sets, to the clip whose frames it and infoLibrary check. CpuMovement hands
         /// the damage, jump, knockout and shot statuses back on a frame before their clip's last (_9, _12, _4, _8), so these
         /// clips loop, as sprite clips do in the engine: held on the last frame, a status set again after that frame would
-        /// keep the cpu there for good.</summary>
+        /// keep the cpu there for good. The defeated cpu (99) falls once and lies on koLeft_5 / koRight_5, past the
+        /// knockdown frames that drain its bar.</summary>
         static List<AnimatorState> CpuClips()
         {
             const string s = "Status";
             return new[] { Clip(s, 0, "Left", "standLeft", 0, 9), Clip(s, 2, "Right", "standRight", 0, 11), Clip(s, 50, "Right", "punchRight", 0, 7) }
                 .Concat(Both(s, 1, "damage", 0, 10, true)).Concat(Both(s, 5, "punch", 0, 7)).Concat(Both(s, 15, "punch", 0, 7))
                 .Concat(Both(s, 6, "guard", 0, 4)).Concat(Both(s, 70, "guard", 0, 4)).Concat(Both(s, 7, "guard", 5, 7))
-                .Concat(Both(s, 10, "ko", 0, 5, true)).Concat(Both(s, 99, "ko", 0, 5, true))
+                .Concat(Both(s, 10, "ko", 0, 5, true).Select(Knockdown)).Concat(Both(s, 99, "ko", 0, 5))
                 .Concat(Both(s, 11, "jump", 0, 13, true)).Concat(Both(s, 13, "shot", 0, 9, true)).ToList();
+        }
+
+        /// <summary>The player's attack knocks the cpu down at once, even out of the damage its punch began.</summary>
+        static AnimatorState Knockdown(AnimatorState state)
+        {
+            state.atOnce = true;
+            return state;
         }
 
         /// <summary>A state chosen by a parameter value (and the facing): stand and walk loop, the rest play through and
         /// hold their last frame, or loop if told to.</summary>
-        static AnimatorState Clip(string parameter, int value, string facing, string clip, int first, int last, bool loop = false)
+        static AnimatorState Clip(string parameter, int value, string facing, string clip, int first, int last, bool loop = false, bool through = true)
         {
             bool moving = clip.StartsWith("stand") || clip.StartsWith("walk");
-            return new AnimatorState { name = clip, when = { { parameter, value } }, facing = facing, frames = Frames(clip, first, last), loop = loop || moving, playThrough = !moving };
+            return new AnimatorState { name = clip, when = { { parameter, value } }, facing = facing, frames = Frames(clip, first, last), loop = loop || moving, playThrough = through && !moving };
         }
 
         static string[] Frames(string clip, int first, int last)
@@ -171,9 +180,9 @@ namespace Example
         }
 
         /// <summary>The clip facing right and its Left twin facing left; the facing is kept.</summary>
-        static AnimatorState[] Both(string parameter, int value, string clip, int first, int last, bool loop = false)
+        static AnimatorState[] Both(string parameter, int value, string clip, int first, int last, bool loop = false, bool through = true)
         {
-            return new[] { Clip(parameter, value, "Right", clip + "Right", first, last, loop), Clip(parameter, value, "Left", clip + "Left", first, last, loop) };
+            return new[] { Clip(parameter, value, "Right", clip + "Right", first, last, loop, through), Clip(parameter, value, "Left", clip + "Left", first, last, loop, through) };
         }
 
         /// <summary>A turn: facing right it plays the Left clip and facing left the Right one (a hit from behind, a jump turned in the air).</summary>

@@ -201,6 +201,19 @@ public class infoLibrary : MonoBehaviour {
 			|| PlayerMovement.spritePlayer.sprite.name == "damageRight_8" 
 			|| PlayerMovement.spritePlayer.sprite.name == "damageRight_9") {
 			PlayerMovement.statusPlayer = "damageRight";
+		} else if (PlayerMovement.spritePlayer.sprite.name == "koLeft_0" 
+			|| PlayerMovement.spritePlayer.sprite.name == "koLeft_1" 
+			|| PlayerMovement.spritePlayer.sprite.name == "koLeft_2" 
+			|| PlayerMovement.spritePlayer.sprite.name == "koLeft_3" 
+			|| PlayerMovement.spritePlayer.sprite.name == "koLeft_4") {
+			// Knockout frames _0 to _4, up to the frame on which the knockdown is handed back.
+			PlayerMovement.statusPlayer = "koLeft";
+		} else if (PlayerMovement.spritePlayer.sprite.name == "koRight_0" 
+			|| PlayerMovement.spritePlayer.sprite.name == "koRight_1" 
+			|| PlayerMovement.spritePlayer.sprite.name == "koRight_2" 
+			|| PlayerMovement.spritePlayer.sprite.name == "koRight_3" 
+			|| PlayerMovement.spritePlayer.sprite.name == "koRight_4") {
+			PlayerMovement.statusPlayer = "koRight";
 		} else {
 			// A frame that matches no listed name is passed through as the raw sprite name, such
 			// as "walkLeft_3". Anything that compares statusPlayer therefore sees either one of
@@ -390,6 +403,19 @@ public class infoLibrary : MonoBehaviour {
 			|| CpuMovement.spriteCPU.sprite.name == "damageRight_10") {
 			// Covers _0 to _10, matching the opponent's left-facing damage range.
 			CpuMovement.statusCPU = "damageRight";
+		} else if (CpuMovement.spriteCPU.sprite.name == "koLeft_0" 
+			|| CpuMovement.spriteCPU.sprite.name == "koLeft_1" 
+			|| CpuMovement.spriteCPU.sprite.name == "koLeft_2" 
+			|| CpuMovement.spriteCPU.sprite.name == "koLeft_3" 
+			|| CpuMovement.spriteCPU.sprite.name == "koLeft_4") {
+			// The opponent's knockout frames are grouped over the same _0 to _4 range.
+			CpuMovement.statusCPU = "koLeft";
+		} else if (CpuMovement.spriteCPU.sprite.name == "koRight_0" 
+			|| CpuMovement.spriteCPU.sprite.name == "koRight_1" 
+			|| CpuMovement.spriteCPU.sprite.name == "koRight_2" 
+			|| CpuMovement.spriteCPU.sprite.name == "koRight_3" 
+			|| CpuMovement.spriteCPU.sprite.name == "koRight_4") {
+			CpuMovement.statusCPU = "koRight";
 		} else {
 			// Same rule for the opponent: an unlisted frame leaves statusCPU holding the raw
 			// sprite name, frame suffix included.

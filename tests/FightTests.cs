@@ -56,6 +56,28 @@ public class FightTests
     }
 
     [Fact]
+    public void TheAttackComboKnocksTheCpuDownDrainingItsBarAndAKnockdownBelowZeroLaysItDownAndWins()
+    {
+        string[] attack = { "--seed", "1", "--seconds", "7.4", "Fight", "hold:0.5-7:140,100", "tap:7:600,140", "hold:7.05-7.3:100,60>200,95" };
+        new Run(attack);
+        Assert.StartsWith("koLeft", Sprite("cpu"));
+        float before = Width("liveL");
+        Engine.Run(Engine.FrameTime);
+        Assert.Equal(0.01f, before - Width("liveL"), 4);
+        Engine.Run(0.5f);
+        Assert.StartsWith("standLeft", Sprite("cpu"));
+
+        attack[3] = "7.2";
+        Run run = new Run(attack);
+        Run.Object("liveL").transform.localScale = new Vector3(0.1f, 1, 1);
+        Engine.Run(1.5f);
+        Assert.True(Run.Object("win").renderer.enabled);
+        Assert.Equal("koLeft_5", Sprite("cpu"));
+        Engine.Run(4);
+        Assert.True(run.Has("load Episode1-LaSextaBis"));
+    }
+
+    [Fact]
     public void CountdownShowsThreeTwoOneLuchaHoldingTheCpuThenLetsItGo()
     {
         Run run = new Run("--seed", "1", "--seconds", "5.9", "Fight");

@@ -17,6 +17,8 @@ namespace UnityEngine
         public bool loop;
         /// <summary>Until its clip ends, parameter changes do not leave it.</summary>
         public bool playThrough;
+        /// <summary>Entered as soon as its values are set, even from a state playing through (a transition from any state).</summary>
+        public bool atOnce;
         /// <summary>"Right", "Left" or null: among states the same values select, the one of the current facing plays.</summary>
         public string facing;
     }
@@ -45,9 +47,9 @@ namespace UnityEngine
 
         internal void Advance()
         {
-            if (current == null || !current.playThrough || Ended)
+            List<AnimatorState> match = states.Where(s => s.when.All(w => GetInteger(w.Key) == w.Value)).ToList();
+            if (current == null || !current.playThrough || Ended || match.Any(s => s.atOnce && !current.atOnce))
             {
-                List<AnimatorState> match = states.Where(s => s.when.All(w => GetInteger(w.Key) == w.Value)).ToList();
                 AnimatorState next = match.FirstOrDefault(s => s.when.Count > 0 && (s.facing == null || s.facing == facing))
                     ?? match.FirstOrDefault(s => s.when.Count > 0) ?? (current == null ? match.FirstOrDefault() : null);
                 if (next != null && next != current)
