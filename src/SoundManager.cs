@@ -133,6 +133,7 @@ public class SoundManager : MonoBehaviour {
                 audio2.Stop();
                 audio2.clip = myClips[2] as AudioClip;
                 audio2.Play();
+                pause = false;
                 break;
         }
     }
@@ -272,8 +273,8 @@ public class SoundManager : MonoBehaviour {
     // Update is called once per frame
     void Update()
     {
-        // Pauses every frame while the flag is set; clearing the flag does not resume playback
-        // here.
+        // Pauses every frame while the flag is set: from the finale's banner until the Credits
+        // track starts and clears it.
         if ( pause == true)
         {
                 audio2.Pause();

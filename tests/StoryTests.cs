@@ -104,17 +104,23 @@ public class StoryTests
     }
 
     [Fact]
-    public void FinaleShakesLowersTheBannerPausesTheMusicAndOpensTheCreditsOnATouch()
+    public void FinaleShakesLowersTheBannerPausesTheMusicAndOpensTheCreditsOnATouchWhoseMusicPlaysOn()
     {
         new Run("--seconds", "1", "Episode6-Fin");
         Assert.NotEqual(Vector3.zero, Run.Object("Camera").transform.position);
-        new Run("--seconds", "9", "Episode6-Fin", "tap:2.5:400,60", "tap:3:400,60");
+        Run run = new Run("--seconds", "9", "Episode6-Fin", "tap:2.5:400,60", "tap:3:400,60");
         Assert.True(Run.Object("derroc").activeSelf);
         Assert.True(Run.Object("bipartida").transform.position.y <= -1.5f);
-        Assert.False(Run.Object("SoundManager").GetComponent<AudioSource>().isPlaying);
+        AudioSource music = Run.Object("SoundManager").GetComponent<AudioSource>();
+        Assert.False(music.isPlaying);
         Engine.Touch(9.5f, -1, new Vector2(100, 400));
         Engine.Run(1);
         Assert.Equal("Credits", Application.loadedLevelName);
+        Assert.True(music.isPlaying);
+        Engine.Click(16, "mainMenu.loadMap");
+        Engine.Run(6.5f);
+        Assert.True(run.Has("sound sound15"));
+        Assert.True(music.isPlaying);
     }
 
     [Fact]
