@@ -41,8 +41,9 @@ public class AnimateLogo : MonoBehaviour
 		}
 		else if (Time.time - time >2 && Time.time - time < 3)// 1 seconds to fade away
 		{
-			canvas.scaleFactor-=0.1f;
-			canvas2.scaleFactor-=0.1f;
+			// Both shrink by 0.9 over the second, whatever the frame rate.
+			canvas.scaleFactor-=0.9f * Time.deltaTime;
+			canvas2.scaleFactor-=0.9f * Time.deltaTime;
 		}
 		else
 		{

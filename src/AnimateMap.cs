@@ -660,7 +660,8 @@ public class AnimateMap : MonoBehaviour
             {
 
                 way9.renderer.gameObject.SetActive(true);
-                avion.transform.position = way9.transform.position;
+                // The plane is gone after the first frame of this window.
+                if (avion != null) avion.transform.position = way9.transform.position;
                 // At way9 the flying plane is swapped for the crashed one; this sequence never
                 // uses way10.
                 UnityEngine.Object.Destroy( avion );

@@ -82,6 +82,7 @@ public class AnimateScene : MonoBehaviour
 		animateCripta = false;
 		animateBotsMarquee = false;
 		nextText = false;
+		timerBipartida = 0;
 		notReset = true;
 		notReset2 = true;
 		// Only the crypt scene has the ghost. spriteCripta and animatorCripta stay unassigned in
@@ -191,9 +192,8 @@ public class AnimateScene : MonoBehaviour
 					}
 					else
 					{
-						// A zero value means the wait has not started yet. Because the value is
-						// static and only set here, it carries over into a later run of this
-						// scene.
+						// A zero value means the wait has not started yet. Start clears it for each
+						// run of this scene.
 						if (timerBipartida == 0)
 						{
 							timerBipartida = Time.time;

@@ -74,6 +74,8 @@ public class Pixel : MonoBehaviour
 					}
 			}
 			GetComponent<Camera>().pixelRect = new Rect(0,0,Screen.width / pixelSize, Screen.height / pixelSize);
+			for(int i = 0;i<otherCameras.Length;i++ )
+				otherCameras[i].pixelRect = new Rect(0,0,Screen.width / pixelSize, Screen.height / pixelSize);
 		}
 		if (Event.current.type.Equals(EventType.Repaint))
 			Graphics.DrawTexture(new Rect(0,0,Screen.width,Screen.height), tex);

@@ -12,7 +12,9 @@ public class MenuTests
         Assert.True(Run.Object("Logo").activeSelf);
         Assert.True(Run.Object("Logo").GetComponent<Canvas>().scaleFactor > 1);
         Assert.True(Run.Object("Logo2").GetComponent<Canvas>().scaleFactor < 1);
-        Engine.Run(3);
+        Engine.Run(1.5f);
+        Assert.InRange(Run.Object("Logo2").GetComponent<Canvas>().scaleFactor, 0.4f, 0.6f);
+        Engine.Run(1.5f);
         Assert.InRange(run.At("text [logo]"), 2, 2.1f);
         Assert.InRange(run.At("load MainMenu"), 4.9f, 5.2f);
         Assert.False(run.Has("exception"));

@@ -69,7 +69,8 @@ public class StoryTests
         Assert.Null(Run.Object("pablo"));
         Assert.Equal(Run.Object("way10").transform.position, Run.Object("avion").transform.position);
 
-        new Run("--seconds", "5.5", "Map5", "tap:2.5:400,60", "tap:3:400,60");
+        Run crash = new Run("--seconds", "5.5", "Map5", "tap:2.5:400,60", "tap:3:400,60");
+        Assert.False(crash.Has("exception"));
         Assert.Null(Run.Object("avion"));
         Assert.True(Run.Object("avionEstrellado").activeSelf);
         Assert.False(Run.Object("way10").activeSelf);
@@ -159,12 +160,16 @@ public class StoryTests
     [Fact]
     public void FadeInShowsTheDialogueAndFadeOutLoadsTheLevel()
     {
-        new Run("--seconds", "1", "Episode3-Moncloa");
+        new Run("--seconds", "0", "Episode3-Moncloa");
+        Camera other = new GameObject("Other").AddComponent<Camera>();
+        Run.Object("Camera").GetComponent<Pixel>().otherCameras = new[] { other };
+        Engine.Run(1);
         Assert.False(Text1.activate);
         Assert.NotNull(Run.Object("Camera").GetComponent<Pixel>());
         Engine.Run(1.2f);
         Assert.True(Text1.activate);
         Assert.Null(Run.Object("Camera").GetComponent<Pixel>());
+        Assert.Equal(Screen.width, other.pixelRect.width);
 
         Run run = new Run("--seconds", "3", "Map", "tap:1.5:400,60", "tap:2:400,60");
         Pixel fade = Run.Object("Camera").GetComponent<Pixel>();
