@@ -173,11 +173,13 @@ public class Joystick : MonoBehaviour
 						"RIGHT_INFO" + "\n" +  
 						"A PRESSED" + "</size>");	
 					aPressed = true;
+					bPressed = false;
 				}else if(position.y < -0.1f){
 					GUI.Label(new Rect(Screen.width/20,Screen.height*0.45f,Screen.width/5,Screen.height/10),"<size=8>" + 
 						"RIGHT_INFO" + "\n" +  
 						"B PRESSED" + "</size>");		
 					bPressed = true;
+					aPressed = false;
 					
 				}else{
 					aPressed = false;
@@ -255,6 +257,8 @@ public class Joystick : MonoBehaviour
 	{
 		// Cache this component at startup instead of looking up every frame	
 		gui = (GUITexture)GetComponent(typeof(GUITexture));
+		// A new scene's joysticks are collected again on the next Update.
+		enumeratedJoysticks = false;
 		
 		// Store the default rect for the gui, so we can snap back to it
 		defaultRect = gui.pixelInset;
@@ -446,8 +450,9 @@ public class Joystick : MonoBehaviour
 								inset.y = newValuey;
 								gui.pixelInset = inset;
 								
-								// position was zeroed at the top of Update and is only rebuilt
-								// from the graphic after this loop, so here it still reads 0.
+								// Read the position from the graphic now, as is done after this loop.
+								position.x = (gui.pixelInset.x + guiTouchOffset.x - guiCenter.x) / guiTouchOffset.x;
+								position.y = (gui.pixelInset.y + guiTouchOffset.y - guiCenter.y) / guiTouchOffset.y;
 								this.gameObject.transform.parent.transform.parent.transform.Find("characterSelected").GetComponent<PlayerFightMovement>().moveHorizontal = this.position.x;
 	
 								if(position.x+guiCenter.x == guiCenter.x){

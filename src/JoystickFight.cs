@@ -56,7 +56,7 @@ public class JoystickFight : MonoBehaviour
     float fingerDownTime;
     float firstDeltaTime = 0.5f;
 
-    static Joystick[] joysticks;                    // A static collection of all joysticks
+    static JoystickFight[] joysticks;                    // A static collection of all joysticks
     static bool enumeratedJoysticks = false;
 
     GUITexture gui;                            // Joystick graphic
@@ -268,19 +268,20 @@ public class JoystickFight : MonoBehaviour
             if (debug)
                 GUI.Label(new Rect(Screen.width / 20, Screen.height * 0.4f, Screen.width / 5, Screen.height / 10), "<size=8>RIGHT_INFO\n" + "x: " + position.x.ToString() + "," + "y: " + position.y.ToString() + "</size>");
 
-            // The ±0.1 band is the released zone. A and B are only cleared there, so moving from
-            // one to the other without passing it leaves both set.
+            // The ±0.1 band is the released zone, where A and B are both cleared.
             if (position.y > 0.1f)
             {
                 if (debug)
                     GUI.Label(new Rect(Screen.width / 20, Screen.height * 0.45f, Screen.width / 5, Screen.height / 10), "<size=8>RIGHT_INFO\n" + "A PRESSED" + "</size>");
                 aPressed = true;
+                bPressed = false;
             }
             else if (position.y < -0.1f)
             {
                 if (debug)
                     GUI.Label(new Rect(Screen.width / 20, Screen.height * 0.45f, Screen.width / 5, Screen.height / 10), "<size=8>RIGHT_INFO\n" + "B PRESSED" + "</size>");
                 bPressed = true;
+                aPressed = false;
 
             }
             else
@@ -310,6 +311,8 @@ public class JoystickFight : MonoBehaviour
         // Cache this component at startup instead of looking up every frame   
 
         gui = (GUITexture)GetComponent(typeof(GUITexture));
+        // A new scene's joysticks are collected again on the next Update.
+        enumeratedJoysticks = false;
 
         // Store the default rect for the gui, so we can snap back to it
         defaultRect = gui.pixelInset;
@@ -409,7 +412,7 @@ public class JoystickFight : MonoBehaviour
         if (!enumeratedJoysticks)
         {
             // The joystick list is static and filled once for all instances.
-            joysticks = (Joystick[])FindObjectsOfType(typeof(Joystick));
+            joysticks = (JoystickFight[])FindObjectsOfType(typeof(JoystickFight));
             enumeratedJoysticks = true;
         }
 
@@ -474,7 +477,7 @@ public class JoystickFight : MonoBehaviour
                         // stick.
                         for (int count1 = joysticks.Length; count2 < count1; count2++)
                         {
-                            Joystick joystick = joysticks[count2];
+                            JoystickFight joystick = joysticks[count2];
                             if (joystick != this)
                                 joystick.LatchedFinger(touch.fingerId);
                         }

@@ -155,6 +155,17 @@ public class FightTests
         Engine.Run(1);
         Assert.True(fighter.grounded);
         Assert.Equal(-3f, fighter.transform.position.y);
+
+        new Run("--seed", "1", "--seconds", "0", "Fight", "hold:1-2:300,70>350,170");
+        Run.Object("PadStick").GetComponent<Joystick>().touchPad = false;
+        fighter = Run.Object("characterSelected").GetComponent<PlayerFightMovement>();
+        Engine.Run(1.5f);
+        Assert.True(fighter.moveHorizontal > 0);
+        Assert.False(fighter.grounded);
+
+        Run fromMenu = new Run("--seconds", "3", "MainMenu", "hold:1-3:100,100>300,70", "hold:1.2-1.3:690,130");
+        Assert.True(fromMenu.Has("load Fight"));
+        Assert.False(fromMenu.Has("exception"));
     }
 
     [Fact]

@@ -88,7 +88,8 @@ namespace UnityEngine
 
     public class GUITexture : Behaviour
     {
-        public Rect pixelInset;
+        Rect inset;
+        public Rect pixelInset { get { Check(); return inset; } set { Check(); inset = value; } }
         public Texture texture;
 
         /// <summary>Whether a screen point (from the bottom left) falls on the texture, edges included.</summary>
