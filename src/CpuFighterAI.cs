@@ -396,9 +396,8 @@ public class CpuFighterAI : MonoBehaviour {
                     }
                 }
             } else if (!(distance <= 1.5f) && spriteCPU.sprite.name == "standRight_0") {
-                // Random.value never exceeds 1, so the status 13 path always runs here.
-                if (!(Random.value <= 1)) {
-                    animatorCPU.SetInteger("Status",0);
+                if (!(Random.value <= 0.8f)) {
+                    animatorCPU.SetInteger("Status",2);
                 } else {
                     if (atacarPlayer == true) {
                         animatorCPU.SetInteger("Status",13);
@@ -516,7 +515,7 @@ public class CpuFighterAI : MonoBehaviour {
         if (spriteCPU.sprite.name == "damageLeft_9" || (spriteCPU.sprite.name == "JuankaKOLeft_10")) {
             animatorCPU.SetInteger("Status",0); //Move to standRight
         }
-        if (spriteCPU.sprite.name == "damageRight_9" || (spriteCPU.sprite.name == "JuankaKOLeft_10")) {
+        if (spriteCPU.sprite.name == "damageRight_9" || (spriteCPU.sprite.name == "JuankaKORight_10")) {
             animatorCPU.SetInteger("Status",2); //Move to standLeft
         }
 

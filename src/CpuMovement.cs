@@ -908,7 +908,7 @@ public class CpuMovement : MonoBehaviour {
 		if ( spriteCPU.sprite.name == "damageLeft_9" || spriteCPU.sprite.name == "JuankaKOLeft_10" ){
 			animatorCPU.SetInteger("Status", 0);
 		}
-		if ( spriteCPU.sprite.name == "damageRight_9" || spriteCPU.sprite.name == "JuankaKOLeft_10" ){
+		if ( spriteCPU.sprite.name == "damageRight_9" || spriteCPU.sprite.name == "JuankaKORight_10" ){
 			animatorCPU.SetInteger("Status", 2);
 		}
 		

@@ -116,6 +116,7 @@ atacarIA();
 defenderIA();
 if(CpuOpponentController.statusCPU == "damageLeft" || CpuOpponentController.statusCPU == "damageRight") {
 if(liveL.transform.localScale.x > 0) {
+liveL.transform.localScale -= new Vector3(0.00005f, 0, 0);
 if(liveL.transform.localScale.x < 0) {
 win.renderer.enabled = true;
 animatorCPU.SetInteger("Status", 99);
@@ -335,8 +336,8 @@ animatorCPU.SetInteger("Status", 50);
 }
 }
 else if(distance > 1.5 && spriteCPU.sprite.name == "standRight_0") {
-if(Random.value > 1) {
-animatorCPU.SetInteger("Status", 0);
+if(Random.value > 0.8) {
+animatorCPU.SetInteger("Status", 2);
 }
 else if(atacarPlayer) {
 animatorCPU.SetInteger("Status", 13);
@@ -423,7 +424,7 @@ animatorCPU.SetInteger("Status", 2);
 if(spriteCPU.sprite.name == "damageLeft_9" || spriteCPU.sprite.name == "JuankaKOLeft_10") {
 animatorCPU.SetInteger("Status", 0);
 }
-if(spriteCPU.sprite.name == "damageRight_9" || spriteCPU.sprite.name == "JuankaKOLeft_10") {
+if(spriteCPU.sprite.name == "damageRight_9" || spriteCPU.sprite.name == "JuankaKORight_10") {
 animatorCPU.SetInteger("Status", 2);
 }
 }

@@ -28,6 +28,8 @@ public class SoundManager : MonoBehaviour {
     public void OnLevelWasLoaded()
     {
         audio3.Stop();
+        // Full volume, which the Fight cases below halve.
+        audio2.volume = 1;
         // Scenes not listed keep whatever track was already playing.
         switch (Application.loadedLevelName)
         {
@@ -96,8 +98,7 @@ public class SoundManager : MonoBehaviour {
                 audio2.Stop();
                 audio2.clip = myClips[6] as AudioClip;
                 audio2.Play();
-                // Fight scenes drop music to half volume; nothing here raises it again, so later
-                // scenes keep 0.5.
+                // Fight scenes drop music to half volume until the next scene loads.
                 audio2.volume = 0.5f;
                 break;
             case "Fight2":

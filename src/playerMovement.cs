@@ -95,9 +95,9 @@ public class PlayerMovement : MonoBehaviour {
 		attackBar.transform.localScale = new Vector3 (attackBarx, attackBar.transform.localScale.y, attackBar.transform.localScale.z);
 		if (blockedAButton)
 		{
-			// Width falls linearly with the remaining lockout: 0.35 * (1.66 - elapsed), e.g. 0.35
-			// * 1.0 = 0.35 at 0.66 s elapsed and near 0 at 1.66 s.
-			float attackBarx2 = attackBar.transform.localScale.x * (1.66f - (Time.time - timerAButton));
+			// Width falls linearly with the remaining lockout: 0.35 * (1 - elapsed / 1.66), full
+			// 0.35 at the press and near 0 at 1.66 s.
+			float attackBarx2 = attackBar.transform.localScale.x * (1 - (Time.time - timerAButton) / 1.66f);
 			attackBar.transform.localScale = new Vector3 (attackBarx2, attackBar.transform.localScale.y, attackBar.transform.localScale.z);
 		}
 		else
