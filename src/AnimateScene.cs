@@ -98,7 +98,6 @@ public class AnimateScene : MonoBehaviour
 
 	 public virtual void Update()
 	{
-		int touchCount;
 		if (Application.loadedLevelName == "Episode6-Fin") {
 			// When the closing banner reaches -1.5, the shake stops and the music is paused. Until
 			// then the camera is moved every frame.
@@ -108,18 +107,18 @@ public class AnimateScene : MonoBehaviour
 				}
 			}else{
 				//CAMERA SHAKE
-				gameObject.transform.position = gameObject.transform.position  = new Vector3(gameObject.transform.position.x,posy + UnityEngine.Random.value * 0.2f - 0.1f, gameObject.transform.position.z);
+				gameObject.transform.position = new Vector3(gameObject.transform.position.x,posy + UnityEngine.Random.value * 0.2f - 0.1f, gameObject.transform.position.z);
 				// Each axis gets a random offset between -0.1 and +0.1 around its rest value, for
 				// example posx 0 gives an x between -0.1 and 0.1. Because the offset is not added
 				// to the previous frame's shaken position, the camera never drifts.
-				gameObject.transform.position = gameObject.transform.position  = new Vector3(posx + UnityEngine.Random.value * 0.2f - 0.1f,gameObject.transform.position.y, gameObject.transform.position.z);
+				gameObject.transform.position = new Vector3(posx + UnityEngine.Random.value * 0.2f - 0.1f,gameObject.transform.position.y, gameObject.transform.position.z);
 			}
 		}
 		// The banner rises by velocity each frame until it passes -2.5. While the ghost sequence
 		// runs, this rise is skipped so it does not fight the descent below.
 		if ((marquee.transform.position.y <= -2.5f) && (animateCripta != true))
 		{
-			marquee.transform.position = marquee.transform.position = new Vector3(marquee.transform.position.x, marquee.transform.position.y + velocity, marquee.transform.position.z);
+			marquee.transform.position = new Vector3(marquee.transform.position.x, marquee.transform.position.y + velocity, marquee.transform.position.z);
 		}
 		if ((Application.loadedLevelName == "Episode5-Cripta") && (animateCripta == true))
 		{
@@ -129,7 +128,7 @@ public class AnimateScene : MonoBehaviour
 			// rising blocks that follow.
 			if ((marquee.transform.position.y >= -8) && (spriteCripta.sprite.name != "ghost_11"))
 			{
-				marquee.transform.position = marquee.transform.position = new Vector3(marquee.transform.position.x, marquee.transform.position.y - velocity, marquee.transform.position.z);
+				marquee.transform.position = new Vector3(marquee.transform.position.x, marquee.transform.position.y - velocity, marquee.transform.position.z);
 				Text1.Reset(" ");
 			}
 		}
@@ -145,7 +144,7 @@ public class AnimateScene : MonoBehaviour
 		{
 			if ((marquee.transform.position.y <= -2.5f) && (spriteCripta.sprite.name == "ghost_11"))
 			{
-				marquee.transform.position = marquee.transform.position = new Vector3(marquee.transform.position.x, marquee.transform.position.y + velocity, marquee.transform.position.z);
+				marquee.transform.position = new Vector3(marquee.transform.position.x, marquee.transform.position.y + velocity, marquee.transform.position.z);
 			}
 		}
 		if ((Application.loadedLevelName == "Episode5-Cripta") && (spriteCripta.sprite.name == "ghost_11"))
@@ -163,7 +162,7 @@ public class AnimateScene : MonoBehaviour
 		// the first frame after he stops.
 		if (pablo.transform.position.x >= 6.5f)
 		{
-			pablo.transform.position = pablo.transform.position = new Vector3(pablo.transform.position.x - velocity, pablo.transform.position.y, pablo.transform.position.z);
+			pablo.transform.position = new Vector3(pablo.transform.position.x - velocity, pablo.transform.position.y, pablo.transform.position.z);
 		}
 		else if (reactivate == true)
 		{
@@ -180,15 +179,15 @@ public class AnimateScene : MonoBehaviour
 				if (marquee.transform.position.y >= -16)
 				{
 					Debug.Log("eurirurur");
-					marquee.transform.position = marquee.transform.position = new Vector3(marquee.transform.position.x, marquee.transform.position.y - 0.25f, marquee.transform.position.z);
+					marquee.transform.position = new Vector3(marquee.transform.position.x, marquee.transform.position.y - 0.25f, marquee.transform.position.z);
 					Text1.activate = false;
 				}
 				if (Text1.activate == false)
 				{
 					if (marhuenda.transform.position.x < 0)
 					{
-						marhuenda.transform.position = marhuenda.transform.position = new Vector3(marhuenda.transform.position.x + velocity, marhuenda.transform.position.y, marhuenda.transform.position.z);
-						pablo.transform.position = pablo.transform.position = new Vector3(pablo.transform.position.x + velocity, pablo.transform.position.y, pablo.transform.position.z);
+						marhuenda.transform.position = new Vector3(marhuenda.transform.position.x + velocity, marhuenda.transform.position.y, marhuenda.transform.position.z);
+						pablo.transform.position = new Vector3(pablo.transform.position.x + velocity, pablo.transform.position.y, pablo.transform.position.z);
 					}
 					else
 					{
@@ -200,31 +199,29 @@ public class AnimateScene : MonoBehaviour
 						}
 						if ((bipartida.transform.position.y > -1.5f) & (Time.time - timerBipartida > 2))
 						{
-							bipartida.transform.position = bipartida.transform.position = new Vector3(bipartida.transform.position.x, bipartida.transform.position.y - velocity, bipartida.transform.position.z);
+							bipartida.transform.position = new Vector3(bipartida.transform.position.x, bipartida.transform.position.y - velocity, bipartida.transform.position.z);
 						}
 						if (bipartida.transform.position.y <= -1.5f)
 						{
-							touchCount = UnityEngine.Input.touchCount;
-							if (touchCount > 0)
+							if (UnityEngine.Input.touchCount > 0)
 							{
 								// Any touch after the banner lands opens the credits. Marhuenda is
 								// moved to x 100, so the walk branch above stops firing.
 								Application.LoadLevel("Credits");
 							}
-							marhuenda.transform.position = marhuenda.transform.position = new Vector3(100, marhuenda.transform.position.y, marhuenda.transform.position.z);
+							marhuenda.transform.position = new Vector3(100, marhuenda.transform.position.y, marhuenda.transform.position.z);
 						}
 					}
-					// The check at 185 is true for almost every position and the check at 189 is
-					// true for any x up to 20. Together they keep snapping Pablo to x 25 and turn
-					// derroc on.
+					// The first check below is true for almost every position and the second for
+					// any x up to 20. Together they keep snapping Pablo to x 25 and turn derroc on.
 					if (pablo.transform.position.x > -10)
 					{
-						pablo.transform.position = pablo.transform.position = new Vector3(pablo.transform.position.x + velocity, pablo.transform.position.y, pablo.transform.position.z);
+						pablo.transform.position = new Vector3(pablo.transform.position.x + velocity, pablo.transform.position.y, pablo.transform.position.z);
 					}
 					if (pablo.transform.position.x <= 20)
 					{
 						derroc.SetActive(true);
-						pablo.transform.position = pablo.transform.position = new Vector3(25, pablo.transform.position.y, pablo.transform.position.z);
+						pablo.transform.position = new Vector3(25, pablo.transform.position.y, pablo.transform.position.z);
 					}
 				}
 			}
@@ -234,11 +231,11 @@ public class AnimateScene : MonoBehaviour
 				// after it is past -10.
 				if (riveraMic.transform.position.x >= -10)
 				{
-					riveraMic.transform.position = riveraMic.transform.position = new Vector3(riveraMic.transform.position.x - velocity, riveraMic.transform.position.y, riveraMic.transform.position.z);
+					riveraMic.transform.position = new Vector3(riveraMic.transform.position.x - velocity, riveraMic.transform.position.y, riveraMic.transform.position.z);
 				}
 				if ((marhuenda.transform.position.x <= -6.5f) && (riveraMic.transform.position.x <= -10))
 				{
-					marhuenda.transform.position = marhuenda.transform.position = new Vector3(marhuenda.transform.position.x + velocity, marhuenda.transform.position.y, marhuenda.transform.position.z);
+					marhuenda.transform.position = new Vector3(marhuenda.transform.position.x + velocity, marhuenda.transform.position.y, marhuenda.transform.position.z);
 				}
 				else if (notReset == true)
 				{
@@ -248,7 +245,7 @@ public class AnimateScene : MonoBehaviour
 			}
 			if (Application.loadedLevelName == "Episode1-LaSexta" || Application.loadedLevelName == "Episode1-LaSextaBis") {
 				if (marhuenda.transform.position.x <= -6.5f) {
-					marhuenda.transform.position = marhuenda.transform.position = new Vector3 (marhuenda.transform.position.x + velocity, marhuenda.transform.position.y, marhuenda.transform.position.z);
+					marhuenda.transform.position = new Vector3 (marhuenda.transform.position.x + velocity, marhuenda.transform.position.y, marhuenda.transform.position.z);
 				} else if (notReset == true) {	
 					notReset = false;
 					if (Application.loadedLevelName == "Episode1-LaSexta") {
@@ -261,7 +258,7 @@ public class AnimateScene : MonoBehaviour
 			}
 			if (Application.loadedLevelName == "Episode2-CsMeetingBis") {
 				if (marhuenda.transform.position.x <= -6.5f) {
-					marhuenda.transform.position = marhuenda.transform.position = new Vector3 (marhuenda.transform.position.x + velocity, marhuenda.transform.position.y, marhuenda.transform.position.z);
+					marhuenda.transform.position = new Vector3 (marhuenda.transform.position.x + velocity, marhuenda.transform.position.y, marhuenda.transform.position.z);
 				} else if (notReset == true) {	
 					notReset = false;
 					if (Application.loadedLevelName == "Episode1-LaSexta") {
@@ -275,7 +272,7 @@ public class AnimateScene : MonoBehaviour
 			{
 				if (rajoy.transform.position.x <= -6.5f)
 				{
-					rajoy.transform.position = rajoy.transform.position = new Vector3(rajoy.transform.position.x + velocity, rajoy.transform.position.y, rajoy.transform.position.z);
+					rajoy.transform.position = new Vector3(rajoy.transform.position.x + velocity, rajoy.transform.position.y, rajoy.transform.position.z);
 				}
 				else if (notReset == true)
 				{	
@@ -294,7 +291,7 @@ public class AnimateScene : MonoBehaviour
 			{
 				if (rajoy.transform.position.x <= -6.5f)
 				{
-					rajoy.transform.position = rajoy.transform.position = new Vector3(rajoy.transform.position.x + velocity, rajoy.transform.position.y, rajoy.transform.position.z);
+					rajoy.transform.position = new Vector3(rajoy.transform.position.x + velocity, rajoy.transform.position.y, rajoy.transform.position.z);
 				}
 				else if (notReset == true)
 				{
@@ -329,7 +326,7 @@ public class AnimateScene : MonoBehaviour
 		{
 			if (marhuenda.transform.position.x <= -6.5f)
 			{
-				marhuenda.transform.position = marhuenda.transform.position = new Vector3(marhuenda.transform.position.x + velocity, marhuenda.transform.position.y, marhuenda.transform.position.z);
+				marhuenda.transform.position = new Vector3(marhuenda.transform.position.x + velocity, marhuenda.transform.position.y, marhuenda.transform.position.z);
 			}
 			Debug.Log("nexttext");
 			if (notReset2 == true)
@@ -366,7 +363,7 @@ public class AnimateScene : MonoBehaviour
 			if (animateBotsMarquee)
 			{
 				Text1.Reset (" ");
-				marquee.transform.position = marquee.transform.position = new Vector3(marquee.transform.position.x, marquee.transform.position.y - 0.5f, marquee.transform.position.z);
+				marquee.transform.position = new Vector3(marquee.transform.position.x, marquee.transform.position.y - 0.5f, marquee.transform.position.z);
 			}
 		}
 	}

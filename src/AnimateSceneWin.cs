@@ -48,11 +48,11 @@ public class AnimateSceneWin : MonoBehaviour
 	{
 		if (marquee.transform.position.y <= -2.5f)
 		{
-			marquee.transform.position = marquee.transform.position = new Vector3(marquee.transform.position.x, marquee.transform.position.y + velocity, marquee.transform.position.z);
+			marquee.transform.position = new Vector3(marquee.transform.position.x, marquee.transform.position.y + velocity, marquee.transform.position.z);
 		}
 		if (pablo.transform.position.x >= 6.5f)
 		{
-			pablo.transform.position = pablo.transform.position = new Vector3(pablo.transform.position.x - velocity, pablo.transform.position.y, pablo.transform.position.z);
+			pablo.transform.position = new Vector3(pablo.transform.position.x - velocity, pablo.transform.position.y, pablo.transform.position.z);
 		}
 		else if (reactivate == true)
 		{
@@ -62,7 +62,7 @@ public class AnimateSceneWin : MonoBehaviour
 		{
 			if (marhuenda.transform.position.x <= -6.5f)
 			{
-				marhuenda.transform.position = marhuenda.transform.position = new Vector3(marhuenda.transform.position.x + velocity, marhuenda.transform.position.y, marhuenda.transform.position.z);
+				marhuenda.transform.position = new Vector3(marhuenda.transform.position.x + velocity, marhuenda.transform.position.y, marhuenda.transform.position.z);
 			}
 			else if (notReset == true)
 			{	
@@ -92,7 +92,7 @@ public class AnimateSceneWin : MonoBehaviour
 			}
 			else if (Application.loadedLevelName == "Episode2-CsMeetingBis")
 			{
-				pablo.transform.position = pablo.transform.position  = new Vector3(pablo.transform.position.x - velocity,pablo.transform.position.y, pablo.transform.position.z);
+				pablo.transform.position = new Vector3(pablo.transform.position.x - velocity,pablo.transform.position.y, pablo.transform.position.z);
 			}
 		}
 	}

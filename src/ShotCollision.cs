@@ -8,7 +8,7 @@ public class ShotCollision : MonoBehaviour {
         public GameObject shot;
         public GameObject rajao;
         // Use this for initialization
-    new void Start () {
+    void Start () {
             shot = gameObject;
     }
     void Update () {

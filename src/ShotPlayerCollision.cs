@@ -6,7 +6,7 @@ using UnityEngine;
 public class ShotPlayerCollision : MonoBehaviour {
     public GameObject shot;
     // Use this for initialization
-    new void Start () {
+    void Start () {
         shot = gameObject;
     }
     void Update () {

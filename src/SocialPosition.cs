@@ -11,7 +11,7 @@ public class SocialPosition : MonoBehaviour {
 
 
 	// Use this for initialization
-	new void Start () {
+	void Start () {
 		Vector3 position = FB.transform.position;
 		// Screen width is in pixels, so this assumes world units match pixels; a width of 800
 		// gives x = -400.
