@@ -98,7 +98,6 @@ public class AnimateMap : MonoBehaviour
         // 0 runs Sexta, 1 Cs, 2 Moncloa, 3 Plane and 4 Plane2; any other value runs nothing. Each
         // method only types its text when the loaded scene name matches, so stage and scene must
         // agree.
-        int stage = this.stage;
         if(stage == 0)
         {
             this.animateMapSexta();
@@ -107,37 +106,17 @@ public class AnimateMap : MonoBehaviour
         {
             this.animateMapCs();
         }
-        else
+        else if(stage == 2)
         {
-            int stage2 = this.stage;
-            if(stage2 == 1)
-            {
-                this.animateMapCs();
-            }
-            else
-            {
-                int stage3 = this.stage;
-                if(stage3 == 2)
-                {
-                    this.animateMapMoncloa();
-                }
-                else
-                {
-                    int stage4 = this.stage;
-                    if(stage4 == 3)
-                    {
-                        this.animateMapPlane();
-                    }
-                    else
-                    {
-                        int stage5 = this.stage;
-                        if(stage5 == 4)
-                        {
-                            this.animateMapPlane2();
-                        }
-                    }
-                }
-            }
+            this.animateMapMoncloa();
+        }
+        else if(stage == 3)
+        {
+            this.animateMapPlane();
+        }
+        else if(stage == 4)
+        {
+            this.animateMapPlane2();
         }
     }
 

@@ -19,7 +19,7 @@ string displayText = null;
 // countJoys stops growing at the text length, so the loop never reads past the string. Each OnGUI
 // pass shows one more character, followed by a block cursor.
 if(countJoys >= advice.Length) {
-(countJoys)--;
+countJoys--;
 }
 CharIndex = 0;
 while(CharIndex < countJoys) {
@@ -27,7 +27,7 @@ displayText  +=  advice[CharIndex];
 CharIndex ++;
 }
 displayText +=  "█";
-(countJoys)++;
+countJoys++;
 GUI.Label(new Rect( (Screen.width / 4), Screen.height / 8, (Screen.width / 2), (Screen.height / 2) ) , "<color=white><size=18>" + displayText + "</size></color>" );
 }
 else {
