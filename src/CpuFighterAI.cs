@@ -166,13 +166,12 @@ public class CpuFighterAI : MonoBehaviour {
         if (!((Time.time-timerDead) <= 2) && !done && timerDead!=0) { //This is used for load pixel script and load the next level
             done = true;
             cam.gameObject.AddComponent("Pixel"); //Cam having pixel script
-            Pixel script = null; //This is the script
             // The component was added on the previous line, so GetComponent finds it here.
-            script = cam.GetComponent<Pixel>(); //Get the script
-            script.fadeOut = true; //This make fadeOut for fade out the black background!
+            Pixel pixelScript = cam.GetComponent<Pixel>(); //Get the script
+            pixelScript.fadeOut = true; //This make fadeOut for fade out the black background!
             // The level is loaded by this scene name, so the name must match a scene in the build.
-            script.level = "Episode1-LaSextaBis"; //This is to load the level after 2 seconds the enemie was dead!
-            script.enabled = true;
+            pixelScript.level = "Episode1-LaSextaBis"; //This is to load the level after 2 seconds the enemie was dead!
+            pixelScript.enabled = true;
         }
     }
 

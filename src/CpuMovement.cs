@@ -143,9 +143,7 @@ public class CpuMovement : MonoBehaviour {
 				done = true;
 				cam.gameObject.AddComponent("Pixel");
 				
-				Pixel pixelScript = null;
-				
-				pixelScript = cam.GetComponent<Pixel>() as Pixel;
+				Pixel pixelScript = cam.GetComponent<Pixel>();
 				pixelScript.fadeOut = true;
 				if ( Application.loadedLevelName == "Fight" ) pixelScript.level = "Episode1-LaSextaBis";
 				if ( Application.loadedLevelName == "Fight2" ) pixelScript.level = "Episode2-CsMeetingBis";
@@ -302,9 +300,7 @@ public class CpuMovement : MonoBehaviour {
 				done = true;
 				cam.gameObject.AddComponent("Pixel");
 				
-				Pixel pixelScript = null;
-				
-				pixelScript = cam.GetComponent<Pixel>() as Pixel;
+				Pixel pixelScript = cam.GetComponent<Pixel>();
 				pixelScript.fadeOut = true;
 				if ( Application.loadedLevelName == "Fight" ) pixelScript.level = "Episode1-LaSextaBis";
 				if ( Application.loadedLevelName == "Fight2" ) pixelScript.level = "Episode2-CsMeetingBis";
@@ -769,10 +765,9 @@ public class CpuMovement : MonoBehaviour {
 			Debug.Log (spriteCPUNameAnt);
 			// On Fight5 the left-going projectile is mirrored on x.
 			if ( Application.loadedLevelName == "Fight5" ){
-				var voY = (shotInstanceCPU.transform.localScale.x)*(-1);
-				var thatY = shotInstanceCPU.transform.localScale;
-				thatY.x = voY;
-				shotInstanceCPU.transform.localScale = thatY;
+				var scale = shotInstanceCPU.transform.localScale;
+				scale.x *= -1;
+				shotInstanceCPU.transform.localScale = scale;
 			}
 			
 			// -Vector3.right points left. The right-facing shots use -Vector3.left, which points
@@ -790,10 +785,9 @@ public class CpuMovement : MonoBehaviour {
 		if ( spriteCPU.sprite.name == "shotLeft_9" && spriteCPUNameAnt != "shotLeft_9" ){
 			shotInstanceCPU = Instantiate(shot2, new Vector3(cpu.transform.position.x - 0.8f, cpu.transform.position.y - 0.5f, 0), Quaternion.identity) as GameObject;
 			if ( Application.loadedLevelName == "Fight5" ){
-				var voY0 = (shotInstanceCPU.transform.localScale.x)*(-1);
-				var thatY0 = shotInstanceCPU.transform.localScale;
-				thatY0.x = voY0;
-				shotInstanceCPU.transform.localScale = thatY0;
+				var scale = shotInstanceCPU.transform.localScale;
+				scale.x *= -1;
+				shotInstanceCPU.transform.localScale = scale;
 			}
 			shotInstanceCPU.rigidbody2D.AddForce(-Vector3.right*0.2f);
 			inShot = true;

@@ -130,11 +130,10 @@ timerDead = Time.time;
 if(Time.time - timerDead > 2 && done == false && timerDead != 0) {
 done = true;
 cam.gameObject.AddComponent("Pixel");
-Pixel p = null;
-p = cam.gameObject.GetComponent<Pixel>();
-p.fadeOut = true;
-p.level = "Episode1-LaSextaBis";
-p.enabled = true;
+Pixel pixelScript = cam.gameObject.GetComponent<Pixel>();
+pixelScript.fadeOut = true;
+pixelScript.level = "Episode1-LaSextaBis";
+pixelScript.enabled = true;
 }
 }
 public virtual void  tomarDecisionIA (){
