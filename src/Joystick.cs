@@ -269,15 +269,13 @@ public class Joystick : MonoBehaviour
 		defaultRect.x += transform.position.x * Screen.width;
 		defaultRect.y += transform.position.y * Screen.height;
 
-		float aux = 0;
-		Vector3 pos_aux = transform.position;
-		pos_aux.x = aux;
-		transform.position = pos_aux;
+		Vector3 pos = transform.position;
+		pos.x = 0;
+		transform.position = pos;
 
-		aux                  = 0;
-		pos_aux				 = transform.position;
-		pos_aux.y            = aux;
-		transform.position   = pos_aux;
+		pos = transform.position;
+		pos.y = 0;
+		transform.position = pos;
 		
 		if (touchPad)
 		{

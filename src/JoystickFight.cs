@@ -433,20 +433,20 @@ public class JoystickFight : MonoBehaviour
             for (int i = 0; i < count; i++)
             {
                 Touch touch = Input.GetTouch(i);
-                Vector2 testPos = touch.position - guiTouchOffset;
+                Vector2 guiTouchPos = touch.position - guiTouchOffset;
 
-                bool found = false;
+                bool shouldLatchFinger = false;
 
                 if (touchPad)
                 {
                     if (touchZone.Contains(touch.position))
-                        found = true;
+                        shouldLatchFinger = true;
                 }
                 else if (gui.HitTest(touch.position))
-                    found = true;
+                    shouldLatchFinger = true;
 
 
-                if (found)
+                if (shouldLatchFinger)
                 {
                     // Latch the finger if this is a new touch
                     if ((lastFingerId == -1 || lastFingerId != touch.fingerId))
@@ -472,15 +472,11 @@ public class JoystickFight : MonoBehaviour
                         }
 
                         // Tell other joysticks we've latched this finger
-                        int count2 = 0;
                         // Other joysticks release this finger, so one finger drives only one
                         // stick.
-                        for (int count1 = joysticks.Length; count2 < count1; count2++)
-                        {
-                            JoystickFight joystick = joysticks[count2];
+                        foreach (JoystickFight joystick in joysticks)
                             if (joystick != this)
                                 joystick.LatchedFinger(touch.fingerId);
-                        }
 
 
                     }
@@ -505,19 +501,19 @@ public class JoystickFight : MonoBehaviour
                     else
                     {
                         // Change the location of the joystick graphic to match where the touch is
-                        float xx = Mathf.Clamp(testPos.x, guiBoundary.min.x, guiBoundary.max.x);
+                        float newValuex = Mathf.Clamp(guiTouchPos.x, guiBoundary.min.x, guiBoundary.max.x);
 
-                        Rect r1 = gui.pixelInset;
+                        Rect inset = gui.pixelInset;
 
-                        r1.x = xx;
+                        inset.x = newValuex;
 
-                        gui.pixelInset = r1;
+                        gui.pixelInset = inset;
 
-                        float yy = Mathf.Clamp(testPos.y, guiBoundary.min.y, guiBoundary.max.y);
+                        float newValuey = Mathf.Clamp(guiTouchPos.y, guiBoundary.min.y, guiBoundary.max.y);
 
-                        Rect r2 = gui.pixelInset;
-                        r2.y = yy;
-                        gui.pixelInset = r2;
+                        inset = gui.pixelInset;
+                        inset.y = newValuey;
+                        gui.pixelInset = inset;
                     }
 
                     // Releasing the finger recentres the stick in the same frame.

@@ -91,14 +91,12 @@ public class PlayerMovement : MonoBehaviour {
 
 		// The bar is reset to full width 0.35 every frame before scaling, so the shrink never
 		// compounds across frames.
-		float attackBarx = 0.35f;
-		attackBar.transform.localScale = new Vector3 (attackBarx, attackBar.transform.localScale.y, attackBar.transform.localScale.z);
+		attackBar.transform.localScale = new Vector3 (0.35f, attackBar.transform.localScale.y, attackBar.transform.localScale.z);
 		if (blockedAButton)
 		{
 			// Width falls linearly with the remaining lockout: 0.35 * (1 - elapsed / 1.66), full
 			// 0.35 at the press and near 0 at 1.66 s.
-			float attackBarx2 = attackBar.transform.localScale.x * (1 - (Time.time - timerAButton) / 1.66f);
-			attackBar.transform.localScale = new Vector3 (attackBarx2, attackBar.transform.localScale.y, attackBar.transform.localScale.z);
+			attackBar.transform.localScale = new Vector3 (attackBar.transform.localScale.x * (1 - (Time.time - timerAButton) / 1.66f), attackBar.transform.localScale.y, attackBar.transform.localScale.z);
 		}
 		else
 		{
