@@ -68,10 +68,10 @@ win = GameObject.FindGameObjectWithTag("win");
 // Both signs stay hidden until the match ends. The win sign is shown when the CPU is defeated.
 win.renderer.enabled = false;
 lose.renderer.enabled = false;
-animator = ((Animator)(player.GetComponent("Animator")));
-spritePlayer = ((SpriteRenderer)(player.GetComponent("SpriteRenderer")));
-animatorCPU = ((Animator)(cpu.GetComponent("Animator")));
-spriteCPU = ((SpriteRenderer)(cpu.GetComponent("SpriteRenderer")));
+animator = (Animator)player.GetComponent("Animator");
+spritePlayer = (SpriteRenderer)player.GetComponent("SpriteRenderer");
+animatorCPU = (Animator)cpu.GetComponent("Animator");
+spriteCPU = (SpriteRenderer)cpu.GetComponent("SpriteRenderer");
 animatorCPU.SetInteger("Status", 0);
 JoystickFight.positionLEFT.x = 0;
 JoystickFight.positionRIGHT.x = 0;

@@ -25,7 +25,7 @@
           // Each direction acts only when last frame's reading differed, so holding the stick
           // moves once. Only an exact ±1 counts, and positions are compared exactly, so they must
           // stay whole numbers.
-          if ((this.JoystickpositionLEFTANT.x != 1f))
+          if (this.JoystickpositionLEFTANT.x != 1f)
           {
               if (Joystick.positionLEFT.x == 1f && this.selector.transform.localPosition.x != 1f)
               {
@@ -40,7 +40,7 @@
                   this.selector.transform.localPosition = position;
               }
           }
-          if ((this.JoystickpositionLEFTANT.x != -1f))
+          if (this.JoystickpositionLEFTANT.x != -1f)
           {
               if (Joystick.positionLEFT.x == -1f && this.selector.transform.localPosition.x != -2f)
               {
@@ -55,7 +55,7 @@
                   this.selector.transform.localPosition = position;
               }
           }
-          if ((this.JoystickpositionLEFTANT.y != 1f))
+          if (this.JoystickpositionLEFTANT.y != 1f)
           {
               // Up and down both toggle between rows 0 and -1, and any other y snaps to 0.
               if (Joystick.positionLEFT.y == 1f && this.selector.transform.localPosition.y != 0f)
@@ -71,7 +71,7 @@
                   this.selector.transform.localPosition = position;
               }
           }
-          if ((this.JoystickpositionLEFTANT.y != -1f))
+          if (this.JoystickpositionLEFTANT.y != -1f)
           {
               if (Joystick.positionLEFT.y == -1f && this.selector.transform.localPosition.y != 0f)
               {

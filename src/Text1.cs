@@ -71,7 +71,7 @@
             activate=true;
             // The trailing newlines are part of advice, so they count toward its length like any
             // other character.
-            Reset(("creado por EVDENIA\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n" + "\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n"));
+            Reset("creado por EVDENIA\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n" + "\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n");
           }
           timer = Time.time;
           // cam must be assigned, and GetComponent returns null if it has no Pixel.
