@@ -12,17 +12,17 @@ public class AnimateMap : MonoBehaviour
     public int stage;
     public GameObject marquee;
     public float velocity;
-    public bool notDoneNextTextCs;
+    public bool notDoneNextTextCs = true;
     /// <summary>
     /// The nextText flags are static, so other scripts can set them without a reference. Statics
     /// outlive a scene load, which is why Start clears them.
     /// </summary>
     [NonSerialized]
     public static bool nextTextCs;
-    public bool notDoneNextTextMoncloa;
+    public bool notDoneNextTextMoncloa = true;
     [NonSerialized]
     public static bool nextTextMoncloa;
-    public bool notDoneNextTextBotswana;
+    public bool notDoneNextTextBotswana = true;
     [NonSerialized]
     public static bool nextTextBotswana;
     [NonSerialized]
@@ -44,13 +44,6 @@ public class AnimateMap : MonoBehaviour
     public GameObject way8;
     public GameObject way9;
     public GameObject way10;
-
-    public AnimateMap()
-    {
-        notDoneNextTextCs = true;
-        notDoneNextTextMoncloa = true;
-        notDoneNextTextBotswana = true;
-    }
 
     public virtual void Start()
     {

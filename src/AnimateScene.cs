@@ -367,8 +367,4 @@ public class AnimateScene : MonoBehaviour
 			}
 		}
 	}
-
-	 public virtual void Main()
-	{
-	}
 }

@@ -96,8 +96,4 @@ public class AnimateSceneWin : MonoBehaviour
 			}
 		}
 	}
-
-	 public virtual void Main()
-	{
-	}
 }

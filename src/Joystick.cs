@@ -242,17 +242,6 @@ public class Joystick : MonoBehaviour
 	Vector2     guiTouchOffset;                     // Offset to apply to touch input
 	Vector2     guiCenter;
 
-	public Joystick()
-	{
-		position = Vector2.zero;
-		deadZone = Vector2.zero;
-		radius = 0.8f;
-		tresholdX = 0.2f;
-		countJoys = 1;
-		lastFingerId = -1;
-		firstDeltaTime = 0.5f;
-	}
-
 	void Start()
 	{
 		// Cache this component at startup instead of looking up every frame	

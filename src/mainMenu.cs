@@ -8,19 +8,14 @@ public class mainMenu : MonoBehaviour
     public GUISkin guiskin;
     public GUISkin face;
     public GUISkin twter;
-    public float countdown;
+    /// <summary>
+    /// 100 is only a default; a value saved on the component in the scene replaces it.
+    /// </summary>
+    public float countdown = 100;
     public float anchoTexto;
     public float offsetXTexto;
     public bool feed;
 
-
-    /// <summary>
-    /// 100 is only a default; a value saved on the component in the scene replaces it.
-    /// </summary>
-    public mainMenu()
-    {
-        countdown = 100;
-    }
 
     public virtual void Start()
     {

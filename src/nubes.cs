@@ -5,12 +5,7 @@ using UnityEngine;
 public class nubes : MonoBehaviour
 {
 	public GameObject k;
-	public float velocity;
-
-	public nubes()
-	{
-		velocity = 0.05f;
-	}
+	public float velocity = 0.05f;
 
 	public virtual void Start()
 	{
