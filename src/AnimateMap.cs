@@ -62,14 +62,6 @@ public class AnimateMap : MonoBehaviour
         avionEstrellado.renderer.gameObject.SetActive(false);
         // Static flags keep their values from a previous map, so they must be cleared here before
         // the first Update.
-        nextTextCs = false;
-        nextTextMoncloa = false;
-        nextTextBotswana = false;
-        nextTextCaidos = false;
-        notDoneNextTextCs = true;
-        resetCaidos = true;
-        typed0 = false;
-
         notDoneNextTextCs = true;
         nextTextCs = false;
 
